@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using Ionic.Zip;
-using MySql.Data.MySqlClient;
+using MySqlConnector;
 using Fenbenix.SolviVel.DataAccess;
 using Fenbenix.SolviVel.FileManager;
 

@@ -1,0 +1,19 @@
+#!/usr/bin/env bash
+# Installs what this checkout needs on Debian (as root), starts MariaDB on localhost and loads the schema.
+set -euo pipefail
+cd "$(dirname "$0")/.."
+need=()
+for cmd in mono:mono-complete xvfb-run:xvfb xauth:xauth mysqld:mariadb-server; do
+  command -v "${cmd%%:*}" >/dev/null 2>&1 || [ -x "/usr/sbin/${cmd%%:*}" ] || need+=("${cmd#*:}")
+done
+if [ ${#need[@]} -gt 0 ]; then
+  apt-get update
+  DEBIAN_FRONTEND=noninteractive apt-get install -y "${need[@]}"
+fi
+if ! mysqladmin ping >/dev/null 2>&1; then
+  mkdir -p /run/mysqld && chown mysql:mysql /run/mysqld
+  (mysqld_safe >/dev/null 2>&1 &)
+  for _ in $(seq 60); do mysqladmin ping >/dev/null 2>&1 && break; sleep 1; done
+fi
+mysql -e "CREATE DATABASE IF NOT EXISTS solvivel; CREATE USER IF NOT EXISTS 'solvivel'@'localhost' IDENTIFIED BY 'solvivel'; GRANT ALL ON solvivel.* TO 'solvivel'@'localhost';"
+mysql solvivel < FenbenixSolviVelDataAccess/schema.sql
