@@ -3,7 +3,7 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 need=()
-for cmd in mono:mono-complete xvfb-run:xvfb xauth:xauth mysqld:mariadb-server; do
+for cmd in mono:mono-complete xvfb-run:xvfb xauth:xauth mysqld:mariadb-server gcc:gcc; do
   command -v "${cmd%%:*}" >/dev/null 2>&1 || [ -x "/usr/sbin/${cmd%%:*}" ] || need+=("${cmd#*:}")
 done
 if [ ${#need[@]} -gt 0 ]; then

@@ -55,5 +55,15 @@ namespace Fenbenix.SolviVel.SAT.Extensions
                 return c.ToArray();
             }
         }
+
+        public static string Decompress(this byte[] bytes)
+        {
+            using (var ms = new MemoryStream(bytes))
+            using (var decompress = new GZipStream(ms, CompressionMode.Decompress))
+            using (var reader = new StreamReader(decompress, Encoding.UTF8))
+            {
+                return reader.ReadToEnd();
+            }
+        }
     }
 }

@@ -41,7 +41,7 @@ namespace Fenbenix.SolviVel.SAT.Services
             // The scale of 2 makes these 0.07 and 0.08: layout V006 sends data-entry version 0.07,
             // and any other layout sends 0.08.
             decimal versaoDadosEnt = computerConfig.XmlLayout == SatXmlLayout.V006 ? new decimal(7, 0, 0, false, (byte)2) : new decimal(8, 0, 0, false, (byte)2);
-            DFeTipoAmbiente dfeTipoAmbiente = computerConfig.Environment == SatEnvironnment.Homologation ? DFeTipoAmbiente.Homologacao : DFeTipoAmbiente.Producao;
+            DFeTipoAmbiente dfeTipoAmbiente = computerConfig.Environment == SatEnvironment.Homologation ? DFeTipoAmbiente.Homologacao : DFeTipoAmbiente.Producao;
             // With no DLL path the device object is never created, so any later call that uses
             // acbrSat throws NullReferenceException.
             if (string.IsNullOrWhiteSpace(computerConfig.DLLPath))
@@ -129,10 +129,12 @@ namespace Fenbenix.SolviVel.SAT.Services
         {
             SatComputerConfig computerConfig = this._satConfigService.GetComputerConfig();
             CFe cfe = this.PreencherDadosCFe(computerConfig, dadosCupom);
+            this._comandoSATEmExecucao = SatService.ComandosSAT.Venda;
             VendaSatResposta vendaSatResposta = this.acbrSat.EnviarDadosVenda(cfe);
             Resultado<SatResposta> resultado = this.AvaliarRetornoSAT((SatResposta)vendaSatResposta);
+            this._comandoSATEmExecucao = SatService.ComandosSAT.Nenhum;
             if (!resultado.Sucesso)
-                return Resultado<SatCupomXml>.Falha(resultado.MensagemFalha, resultado.TipoFalha);
+                return Resultado<SatCupomXml>.Falha(resultado.MensagemFalha, resultado.TipoFalha, null);
             SatComputerConfig configAtual = this._satConfigService.GetComputerConfig();
             // The record is stored before the file is written, so a failed file write leaves a
             // saved receipt without its file.
@@ -149,8 +151,10 @@ namespace Fenbenix.SolviVel.SAT.Services
             string xmlCancelamento = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><CFeCanc>  <infCFe chCanc=\"CFe" + cupom.ChaveCFe + "\">      <ide>          <CNPJ>" + this.ObterCnpjDesenvolvedor(config) + "</CNPJ>          <signAC>" + this.ObterCodigoAssinatura(config, codAssinatura) + "</signAC>" + string.Format("          <numeroCaixa>{0:000}</numeroCaixa>", (object)config.CashierNumber) + "      </ide>      <emit></emit>      <dest></dest>      <total></total>  </infCFe></CFeCanc>";
             // CancelarUltimaVenda is given this receipt's key; the caller decides which receipt is
             // passed.
+            this._comandoSATEmExecucao = SatService.ComandosSAT.Cancelamento;
             CancelamentoSatResposta satResposta = this.acbrSat.CancelarUltimaVenda("CFe" + cupom.ChaveCFe, xmlCancelamento);
             Resultado<SatResposta> resultado = this.AvaliarRetornoSAT((SatResposta)satResposta);
+            this._comandoSATEmExecucao = SatService.ComandosSAT.Nenhum;
             // The receipt is marked cancelled and saved only when the device accepts the
             // cancellation; on failure the record is left unchanged.
             if (resultado.Sucesso)

@@ -52,6 +52,7 @@ namespace Fenbenix.SolviVel.SAT.Services
 
     public enum SatXmlLayout
     {
+        V006,
         V007,
         V008
     }
