@@ -43,3 +43,27 @@ CREATE TABLE IF NOT EXISTS configuracao_fiscal (
   inscricao_estadual VARCHAR(20) NOT NULL DEFAULT '',
   assinatura_ac_sat VARCHAR(344) NOT NULL DEFAULT ''
 );
+
+CREATE TABLE IF NOT EXISTS pedido (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  codigo_organizacao INT NOT NULL,
+  data DATETIME NOT NULL,
+  valor_total DECIMAL(12,2) NOT NULL,
+  INDEX (codigo_organizacao, data)
+);
+
+CREATE TABLE IF NOT EXISTS lancamento_financeiro (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  codigo_organizacao INT NOT NULL,
+  data DATE NOT NULL,
+  tipo INT NOT NULL,
+  valor DECIMAL(12,2) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS cliente (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  codigo_organizacao INT NOT NULL,
+  nome VARCHAR(100) NOT NULL,
+  telefone VARCHAR(20) NULL,
+  email VARCHAR(150) NULL
+);
