@@ -38,17 +38,23 @@ namespace ACBr.Net.Sat
         protected string Campo(int indice) => indice < RetornoLst.Count ? RetornoLst[indice] : string.Empty;
 
         /// <summary>
-        /// The base64 XML of the sale and cancellation replies, or null when the reply has none.
+        /// The text of a base64 field, or null when the reply has no such field or it is empty.
         /// </summary>
-        protected string ArquivoBase64 => RetornoLst.Count >= 12 ? Encoding.UTF8.GetString(Convert.FromBase64String(Campo(6))) : null;
+        protected string Base64(int indice) => Campo(indice).Length > 0 ? Encoding.UTF8.GetString(Convert.FromBase64String(Campo(indice))) : null;
+
+        /// <summary>
+        /// The XML of the sale and cancellation replies, or null when the reply has none.
+        /// </summary>
+        protected string Arquivo => RetornoLst.Count >= 12 ? Base64(6) : null;
     }
 
     public class VendaSatResposta : SatResposta
     {
         public VendaSatResposta(string retorno) : base(retorno)
         {
-            if (ArquivoBase64 != null)
-                Venda = CFe.Load(ArquivoBase64);
+            var xml = Arquivo;
+            if (xml != null)
+                Venda = CFe.Load(xml);
         }
 
         public CFe Venda { get; }
@@ -58,8 +64,9 @@ namespace ACBr.Net.Sat
     {
         public CancelamentoSatResposta(string retorno) : base(retorno)
         {
-            if (ArquivoBase64 != null)
-                Cancelamento = new CFeCanc(ArquivoBase64);
+            var xml = Arquivo;
+            if (xml != null)
+                Cancelamento = new CFeCanc(xml);
         }
 
         public CFeCanc Cancelamento { get; }
@@ -80,8 +87,7 @@ namespace ACBr.Net.Sat
     {
         public StatusOperacionalResposta(string retorno) : base(retorno)
         {
-            var rede = Campo(28);
-            ConfigRede = (rede.Length > 0 ? Encoding.UTF8.GetString(Convert.FromBase64String(rede)) : null).ToSatRede();
+            ConfigRede = Base64(28).ToSatRede();
         }
 
         public string NumeroSerie => Campo(5);

@@ -42,10 +42,10 @@ static const char *tag(const char *from, const char *name, char *out, size_t siz
 static void attribute(const char *xml, const char *name, char *out, size_t size) {
     char key[64];
     snprintf(key, sizeof key, "%s=\"", name);
-    const char *s = strstr(xml, key);
+    const char *s = strstr(xml, key), *e;
     out[0] = 0;
-    if (s) sscanf(s + strlen(key), "%255[^\"]", out);
-    (void)size;
+    if (!s || !(e = strchr(s += strlen(key), '"'))) return;
+    snprintf(out, size, "%.*s", (int)(e - s), s);
 }
 
 static void sale(FILE *out, const char *xml) {
