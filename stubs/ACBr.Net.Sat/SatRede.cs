@@ -21,6 +21,7 @@ namespace ACBr.Net.Sat
         [XmlElement("tipoInter")] public TipoInterface TipoInterface { get; set; }
         [XmlElement("SSID")] public string SSID { get; set; }
         [XmlElement("seg")] public SegSemFio Seguranca { get; set; }
+        [XmlElement("codigo")] public string Codigo { get; set; }
         [XmlElement("tipoLan")] public TipoLan TipoLan { get; set; }
         [XmlElement("lanIP")] public string LanIp { get; set; }
         [XmlElement("lanMask")] public string LanMask { get; set; }

@@ -1,8 +1,10 @@
 /* Stand-in for the ACBr Monitor Plus printing program (plain). Listens on 127.0.0.1:3434 for
  * commands ending in "\r\n.\r\n"; SAT.ImprimirExtratoVenda(xml,printer) and
  * SAT.ImprimirExtratoCancelamento(xmlVenda,xmlCancelamento,printer) append a plain-text extract
- * to <printer>.txt beside this program (padrao.txt for an empty printer name). It ends after 60
- * seconds without a client. Built by the SAT project as lib/AcBrMonitorPlus/ACBrMonitor.exe. */
+ * to <printer>.txt beside this program (padrao.txt for an empty printer name). It greets each
+ * client and answers each command with "OK: ..." or "ERRO: ...", each ended by ETX (char 3).
+ * It ends after 60 seconds without a client. Built by the SAT project as
+ * lib/AcBrMonitorPlus/ACBrMonitor.exe. */
 #include <arpa/inet.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -88,7 +90,7 @@ static void sale(FILE *out, const char *xml) {
     fprintf(out, "Chave: %s\n", w + (strncmp(w, "CFe", 3) ? 0 : 3));
 }
 
-static void print(char *args, int cancellation) {
+static int print(char *args, int cancellation) {
     char *part[3] = {0};
     int n = 0;
     for (char *tok = args; n < 3; n++) {
@@ -97,13 +99,14 @@ static void print(char *args, int cancellation) {
         if (!tok) { n++; break; }
         *tok++ = 0;
     }
-    if (n != (cancellation ? 3 : 2)) return;
+    if (n != (cancellation ? 3 : 2)) return 0;
     char *printer = part[n - 1], path[8192];
     for (char *c = printer; *c; c++) if (*c == '/') *c = '_';
     snprintf(path, sizeof path, "%s/%s.txt", folder, *printer ? printer : "padrao");
     char *sale_xml = read_file(part[0]), *canc_xml = cancellation ? read_file(part[1]) : NULL;
-    FILE *out = fopen(path, "a");
-    if (out && sale_xml && (!cancellation || canc_xml)) {
+    FILE *out = NULL;
+    int printed = sale_xml && (!cancellation || canc_xml) && (out = fopen(path, "a"));
+    if (printed) {
         sale(out, sale_xml);
         if (cancellation) {
             char key[256];
@@ -115,14 +118,16 @@ static void print(char *args, int cancellation) {
     if (out) fclose(out);
     free(sale_xml);
     free(canc_xml);
+    return printed;
 }
 
-static void command(char *cmd) {
+static const char *command(char *cmd) {
     char *open = strchr(cmd, '('), *close = strrchr(cmd, ')');
-    if (!open || !close) return;
+    if (!open || !close) return "ERRO: Comando invalido\3";
     *open = *close = 0;
-    if (!strcmp(cmd, "SAT.ImprimirExtratoVenda")) print(open + 1, 0);
-    else if (!strcmp(cmd, "SAT.ImprimirExtratoCancelamento")) print(open + 1, 1);
+    int cancellation = !strcmp(cmd, "SAT.ImprimirExtratoCancelamento");
+    if (!cancellation && strcmp(cmd, "SAT.ImprimirExtratoVenda")) return "ERRO: Comando nao suportado\3";
+    return print(open + 1, cancellation) ? "OK: Extrato impresso\3" : "ERRO: Arquivo XML nao encontrado ou parametros invalidos\3";
 }
 
 int main(void) {
@@ -144,6 +149,8 @@ int main(void) {
         struct timeval idle = {60, 0};
         if (select(server + 1, &set, NULL, NULL, &idle) <= 0) return 0;
         int client = accept(server, NULL, NULL);
+        const char *reply = "Esperando por comandos.\3";
+        write(client, reply, strlen(reply));
         static char buf[65536];
         size_t used = 0;
         ssize_t got;
@@ -153,7 +160,8 @@ int main(void) {
             char *end;
             while ((end = strstr(buf, "\r\n.\r\n"))) {
                 *end = 0;
-                command(buf);
+                reply = command(buf);
+                write(client, reply, strlen(reply));
                 used -= (end + 5 - buf);
                 memmove(buf, end + 5, used + 1);
             }

@@ -1,3 +1,4 @@
+using ACBr.Net.Sat;
 using Fenbenix.SolviVel.DataAccess.DAO;
 using Fenbenix.SolviVel.DataAccess.DTO;
 using Fenbenix.SolviVel.SAT;
@@ -35,8 +36,14 @@ namespace Fenbenix.SolviVel.Tests
 
                 Assert.Equal(new[] { "Informe um endereço IP válido para o SAT" }, form.Clicar("btnSave"));
                 ip.Text = "192.0.2.50";
+                form.Controle<RadioButton>("radWIFI").Checked = true;
+                form.Controle<TextBox>("txtNomeRedeWIFI").Text = "Pizzaria";
+                form.Controle<ComboBox>("cmbTipoSenhaWIFI").SelectedIndex = 2;
+                form.Controle<TextBox>("txtSenhaWIFI").Text = "senha-wifi";
                 Assert.Equal(new[] { "Rede configurada com sucesso" }, form.Clicar("btnSave"));
             }
+            var rede = ((StatusOperacionalResposta)Sat.Service().ConsultarStatusOperacional().Resposta).ConfigRede;
+            Assert.Equal(new[] { "Pizzaria", "senha-wifi" }, new[] { rede.SSID, rede.Codigo });
             using (var form = Telas.GetNetworkForm())
             {
                 Ui.Abrir(form);

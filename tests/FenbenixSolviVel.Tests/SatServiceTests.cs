@@ -33,6 +33,15 @@ namespace Fenbenix.SolviVel.Tests
             Assert.True(Sat.Service().ImprimirCupom(cupom, "Balcao").Sucesso);
             Assert.True(Sat.Impresso("Balcao", "Refrigerante 2L 2.0000 x 10.00 = 18.00\n   desconto 2.00\nAcrescimo sobre subtotal: 5.00\nTOTAL R$ 78.00"));
             Assert.True(Sat.Impresso("Balcao", "Chave: " + cupom.ChaveCFe));
+            var semArquivo = AcBrMonitorPlus.Instance.EnviarComando("SAT_ImprimirExtratoVenda", Path.Combine(Sat.Monitor, "SAT", "inexistente.xml"), "Balcao");
+            Assert.False(semArquivo.Sucesso);
+            Assert.StartsWith("O AcBrMonitorPlus recusou o comando SAT_ImprimirExtratoVenda. ERRO: ", semArquivo.MensagemFalha);
+
+            var semTributacao = Sat.Pedido(config.OrganizationId);
+            semTributacao.Pedido.Itens[1].TributacaoProduto = null;
+            inf = Sat.InfCFe(Sat.Service().GerarCupomFiscal(semTributacao).Resposta);
+            Assert.Equal(new[] { "12.21", "0.00" }, inf.Elements("det").Select(d => (string)d.Element("imposto").Element("vItem12741")));
+            Assert.Null(inf.Elements("det").Last().Element("prod").Element("NCM"));
         }
 
         [Fact]

@@ -80,6 +80,7 @@ namespace Fenbenix.SolviVel.SAT.Forms
 
             configRede.SSID = txtNomeRedeWIFI.Text;
             configRede.Seguranca = (SegSemFio)cmbTipoSenhaWIFI.SelectedIndex;
+            configRede.Codigo = txtSenhaWIFI.Text;
 
             configRede.Proxy = (TipoProxy)cmbTipoProxy.SelectedIndex;
             configRede.ProxyIp = txtIPServidorProxy.Text;

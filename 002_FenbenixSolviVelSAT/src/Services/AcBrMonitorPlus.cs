@@ -43,7 +43,17 @@ namespace Fenbenix.SolviVel.SAT.Services
             _monitorFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lib\\AcBrMonitorPlus"));
             _xmlFolder = Path.Combine(_monitorFolder, "SAT\\XMLs");
             _socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            Initialize();
+            try
+            {
+                Initialize();
+            }
+            catch
+            {
+                // Instance stays unset after a failure and the next access opens another socket, so
+                // this one is closed here.
+                _socket.Close();
+                throw;
+            }
         }
 
         #endregion Constructors
@@ -64,14 +74,19 @@ namespace Fenbenix.SolviVel.SAT.Services
         public Resultado EnviarComando(string acbrComando, params string[] parametros)
         {
             var bytes = MontarComando(acbrComando, parametros);
+            string resposta;
             try
             {
                 _socket.Send(bytes);
+                resposta = LerResposta();
             }
             catch (Exception ex)
             {
                 return Resultado.Falha("Houve um erro no envio do comando " + acbrComando + ". Erro: " + ex.Message, TiposFalha.ErroComunicacaoSAT);
             }
+            // The monitor answers "OK: ..." when the command ran and "ERRO: ..." when it did not.
+            if (!resposta.StartsWith("OK"))
+                return Resultado.Falha("O AcBrMonitorPlus recusou o comando " + acbrComando + ". " + resposta, TiposFalha.ErroComunicacaoSAT);
             return Resultado.Ok();
         }
 
@@ -131,6 +146,21 @@ namespace Fenbenix.SolviVel.SAT.Services
             {
                 throw new Exception($"Falha na conexão com o AcBrMonitorPlus na porta {_portaComunicacao}." + "\r\nErro: " + exc.Message);
             }
+            // The monitor greets each new connection; the greeting is read so that it is not
+            // taken as the reply to the first command.
+            LerResposta();
+        }
+
+        /// <summary>
+        /// Reads one message of the monitor, which ends each one with ETX (char 3).
+        /// </summary>
+        private string LerResposta()
+        {
+            var resposta = new List<byte>();
+            var buffer = new byte[1];
+            while (_socket.Receive(buffer) > 0 && buffer[0] != 3)
+                resposta.Add(buffer[0]);
+            return Encoding.UTF8.GetString(resposta.ToArray());
         }
         /// <summary>
         /// Método para montar o comando corretamente para o AcBrMonitor

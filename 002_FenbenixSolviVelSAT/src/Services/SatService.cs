@@ -251,7 +251,7 @@ namespace Fenbenix.SolviVel.SAT.Services
             // Only top-level items become receipt lines; add-ons and child items are left out here
             // and folded into their parent's notes.
             List<ItemPedido> itens = pedido.Itens.Where<ItemPedido>((Func<ItemPedido, bool>)(p => p.CodigoAdicional == 0 && p.CodigoItemPai == 0)).ToList<ItemPedido>();
-            List<string> ncms = itens.Select<ItemPedido, string>((Func<ItemPedido, string>)(p => p.TributacaoProduto.NCM)).ToList<string>();
+            List<string> ncms = itens.Select<ItemPedido, string>((Func<ItemPedido, string>)(p => p.TributacaoProduto?.NCM)).ToList<string>();
             // Rates for all NCMs are loaded in one call; an item whose NCM has no rate gets a zero
             // tax estimate.
             IEnumerable<AliquotaIBPT> aliquotas = this._ibptService.ListarAliquotas((IEnumerable<string>)ncms);
@@ -274,7 +274,7 @@ namespace Fenbenix.SolviVel.SAT.Services
                     observacoes.Insert(0, item.Obs);
                 string infAdicional = string.Join(" / ", (IEnumerable<string>)observacoes);
                 cfeDet.InfAdProd = infAdicional.FormatTextField(500);
-                AliquotaIBPT aliquota = aliquotas.FirstOrDefault<AliquotaIBPT>((Func<AliquotaIBPT, bool>)(p => p.Codigo == item.TributacaoProduto.NCM));
+                AliquotaIBPT aliquota = aliquotas.FirstOrDefault<AliquotaIBPT>((Func<AliquotaIBPT, bool>)(p => p.Codigo == item.TributacaoProduto?.NCM));
                 impostoTotal += this.PreencherDadosFiscais(cfeDet, config, item, aliquota);
             }
             return impostoTotal;
