@@ -2,7 +2,6 @@ using ACBr.Net.Core.Extensions;
 using ACBr.Net.DFe.Core.Common;
 using ACBr.Net.Sat;
 using ACBr.Net.Sat.Events;
-using ACBr.Net.Sat.Interfaces;
 using Fenbenix.SolviVel.DataAccess.DAO;
 using Fenbenix.SolviVel.DataAccess.DTO;
 using Fenbenix.SolviVel.DataAccess.DTO.Sat;
@@ -25,7 +24,7 @@ namespace Fenbenix.SolviVel.SAT.Services
     public class SatService
     {
         private static readonly string SAT_XML_FOLDER = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lib/AcBrMonitorPlus/SAT");
-        private SatService.ComandosSAT _comandoSATEmExecucao = SatService.ComandosSAT.Nenhum;
+        private ComandosSAT _comandoSATEmExecucao = ComandosSAT.Nenhum;
         private int _numeroSessaoSAT = 0;
         private ACBrSat acbrSat;
         private readonly SatConfigService _satConfigService;
@@ -38,9 +37,8 @@ namespace Fenbenix.SolviVel.SAT.Services
             this._ibptService = ibptService;
             SatComputerConfig computerConfig = this._satConfigService.GetComputerConfig();
             ModeloSat modelSAT = computerConfig.CallType == SatCallType.CDeCl ? ModeloSat.Cdecl : ModeloSat.StdCall;
-            // The scale of 2 makes these 0.07 and 0.08: layout V006 sends data-entry version 0.07,
-            // and any other layout sends 0.08.
-            decimal versaoDadosEnt = computerConfig.XmlLayout == SatXmlLayout.V006 ? new decimal(7, 0, 0, false, (byte)2) : new decimal(8, 0, 0, false, (byte)2);
+            // Layout V006 sends data-entry version 0.07, and any other layout sends 0.08.
+            decimal versaoDadosEnt = computerConfig.XmlLayout == SatXmlLayout.V006 ? 0.07M : 0.08M;
             DFeTipoAmbiente dfeTipoAmbiente = computerConfig.Environment == SatEnvironment.Homologation ? DFeTipoAmbiente.Homologacao : DFeTipoAmbiente.Producao;
             // With no DLL path the device object is never created, so any later call that uses
             // acbrSat throws NullReferenceException.
@@ -57,7 +55,7 @@ namespace Fenbenix.SolviVel.SAT.Services
             this.acbrSat.Configuracoes.InfCFeVersaoDadosEnt = versaoDadosEnt;
             // The session number reported here is what AvaliarRetornoSAT compares replies against,
             // so the handler is attached before Ativar.
-            this.acbrSat.OnGetNumeroSessao += new EventHandler<NumeroSessaoEventArgs>(this.AcbrSat_OnGetNumeroSessao);
+            this.acbrSat.OnGetNumeroSessao += this.AcbrSat_OnGetNumeroSessao;
             this.acbrSat.Ativar();
         }
 
@@ -72,8 +70,7 @@ namespace Fenbenix.SolviVel.SAT.Services
                 if (printDialog.ShowDialog() == DialogResult.Cancel)
                     return Resultado.Ok();
                 string printerName = printDialog.PrinterSettings.PrinterName;
-                string comando = "SAT_ImprimirExtratoVenda";
-                return AcBrMonitorPlus.Instance.EnviarComando(comando, xmlPath, printerName);
+                return AcBrMonitorPlus.Instance.EnviarComando("SAT_ImprimirExtratoVenda", xmlPath, printerName);
             }
         }
 
@@ -83,23 +80,21 @@ namespace Fenbenix.SolviVel.SAT.Services
         public Resultado ImprimirCupom(SatCupomXml cupom, string printerName)
         {
             string xmlPath = this.CreateXmlFile(cupom.ChaveCFe + ".xml", cupom.XML.Decompress());
-            string comando = "SAT_ImprimirExtratoVenda";
-            return AcBrMonitorPlus.Instance.EnviarComando(comando, xmlPath, printerName);
+            return AcBrMonitorPlus.Instance.EnviarComando("SAT_ImprimirExtratoVenda", xmlPath, printerName);
         }
 
         public Resultado ImprimirCupomCancelamento(SatCupomListItem cupom)
         {
             // The cancellation slip needs both the sale file and the cancellation file; the
             // cancellation file gets a "c-" prefix so the two names never collide.
-            string xmlVendaPath = this.CreateXmlFile(((SatCupomXml)cupom).ChaveCFe + ".xml", ((SatCupomXml)cupom).XML.Decompress());
-            string xmlCancelamentoPath = this.CreateXmlFile("c-" + ((SatCupomXml)cupom).ChaveCFe + ".xml", ((SatCupomXml)cupom).XMLCancelamento.Decompress());
+            string xmlVendaPath = this.CreateXmlFile(cupom.ChaveCFe + ".xml", cupom.XML.Decompress());
+            string xmlCancelamentoPath = this.CreateXmlFile("c-" + cupom.ChaveCFe + ".xml", cupom.XMLCancelamento.Decompress());
             using (PrintDialog printDialog = this.GetPrintDialog())
             {
                 if (printDialog.ShowDialog() == DialogResult.Cancel)
                     return Resultado.Ok();
                 string printerName = printDialog.PrinterSettings.PrinterName;
-                string comando = "SAT_ImprimirExtratoCancelamento";
-                return AcBrMonitorPlus.Instance.EnviarComando(comando, xmlVendaPath, xmlCancelamentoPath, printerName);
+                return AcBrMonitorPlus.Instance.EnviarComando("SAT_ImprimirExtratoCancelamento", xmlVendaPath, xmlCancelamentoPath, printerName);
             }
         }
 
@@ -111,7 +106,7 @@ namespace Fenbenix.SolviVel.SAT.Services
         /// </summary>
         private string CreateXmlFile(string fileName, string content)
         {
-            string filePath = Path.Combine(SatService.SAT_XML_FOLDER, fileName);
+            string filePath = Path.Combine(SAT_XML_FOLDER, fileName);
             if (!File.Exists(filePath))
                 File.WriteAllText(filePath, content, Encoding.UTF8);
             return filePath;
@@ -129,10 +124,10 @@ namespace Fenbenix.SolviVel.SAT.Services
         {
             SatComputerConfig computerConfig = this._satConfigService.GetComputerConfig();
             CFe cfe = this.PreencherDadosCFe(computerConfig, dadosCupom);
-            this._comandoSATEmExecucao = SatService.ComandosSAT.Venda;
+            this._comandoSATEmExecucao = ComandosSAT.Venda;
             VendaSatResposta vendaSatResposta = this.acbrSat.EnviarDadosVenda(cfe);
-            Resultado<SatResposta> resultado = this.AvaliarRetornoSAT((SatResposta)vendaSatResposta);
-            this._comandoSATEmExecucao = SatService.ComandosSAT.Nenhum;
+            Resultado<SatResposta> resultado = this.AvaliarRetornoSAT(vendaSatResposta);
+            this._comandoSATEmExecucao = ComandosSAT.Nenhum;
             if (!resultado.Sucesso)
                 return Resultado<SatCupomXml>.Falha(resultado.MensagemFalha, resultado.TipoFalha, null);
             SatComputerConfig configAtual = this._satConfigService.GetComputerConfig();
@@ -140,7 +135,7 @@ namespace Fenbenix.SolviVel.SAT.Services
             // saved receipt without its file.
             SatCupomXml satCupomXml = this.SalvarCupomXml(dadosCupom.Pedido, configAtual, vendaSatResposta.Venda);
             // Unlike CreateXmlFile, this always overwrites the file for the key.
-            File.WriteAllText(Path.Combine(SatService.SAT_XML_FOLDER, satCupomXml.ChaveCFe + ".xml"), satCupomXml.XML.Decompress());
+            File.WriteAllText(Path.Combine(SAT_XML_FOLDER, satCupomXml.ChaveCFe + ".xml"), satCupomXml.XML.Decompress());
             return Resultado<SatCupomXml>.Ok(satCupomXml);
         }
 
@@ -148,13 +143,13 @@ namespace Fenbenix.SolviVel.SAT.Services
         {
             // Builds the cancellation request by hand; the key gets the "CFe" prefix and the
             // cashier number is zero-padded to three digits, e.g. 7 becomes 007.
-            string xmlCancelamento = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><CFeCanc>  <infCFe chCanc=\"CFe" + cupom.ChaveCFe + "\">      <ide>          <CNPJ>" + this.ObterCnpjDesenvolvedor(config) + "</CNPJ>          <signAC>" + this.ObterCodigoAssinatura(config, codAssinatura) + "</signAC>" + string.Format("          <numeroCaixa>{0:000}</numeroCaixa>", (object)config.CashierNumber) + "      </ide>      <emit></emit>      <dest></dest>      <total></total>  </infCFe></CFeCanc>";
+            string xmlCancelamento = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><CFeCanc>  <infCFe chCanc=\"CFe" + cupom.ChaveCFe + "\">      <ide>          <CNPJ>" + this.ObterCnpjDesenvolvedor(config) + "</CNPJ>          <signAC>" + this.ObterCodigoAssinatura(config, codAssinatura) + "</signAC>" + string.Format("          <numeroCaixa>{0:000}</numeroCaixa>", config.CashierNumber) + "      </ide>      <emit></emit>      <dest></dest>      <total></total>  </infCFe></CFeCanc>";
             // CancelarUltimaVenda is given this receipt's key; the caller decides which receipt is
             // passed.
-            this._comandoSATEmExecucao = SatService.ComandosSAT.Cancelamento;
+            this._comandoSATEmExecucao = ComandosSAT.Cancelamento;
             CancelamentoSatResposta satResposta = this.acbrSat.CancelarUltimaVenda("CFe" + cupom.ChaveCFe, xmlCancelamento);
-            Resultado<SatResposta> resultado = this.AvaliarRetornoSAT((SatResposta)satResposta);
-            this._comandoSATEmExecucao = SatService.ComandosSAT.Nenhum;
+            Resultado<SatResposta> resultado = this.AvaliarRetornoSAT(satResposta);
+            this._comandoSATEmExecucao = ComandosSAT.Nenhum;
             // The receipt is marked cancelled and saved only when the device accepts the
             // cancellation; on failure the record is left unchanged.
             if (resultado.Sucesso)
@@ -162,7 +157,7 @@ namespace Fenbenix.SolviVel.SAT.Services
                 byte[] xmlCompactado = satResposta.Cancelamento.Xml.Compress();
                 cupom.Situacao = SituacoesCupomSAT.Cancelado;
                 cupom.XMLCancelamento = xmlCompactado;
-                cupom.DataCancelamento = new DateTime?(DateTime.Now);
+                cupom.DataCancelamento = DateTime.Now;
                 this._satCupomService.UpdateCanceledCupom(cupom);
             }
             else
@@ -182,7 +177,7 @@ namespace Fenbenix.SolviVel.SAT.Services
                 XML = cfe.Xml.Compress(),
                 NumeroSerieSAT = cfe.InfCFe.Ide.NSerieSAT,
                 ChaveCFe = cfe.InfCFe.Id.Substring(3),
-                DataEmissao = new DateTime?(cfe.InfCFe.Ide.HEmi),
+                DataEmissao = cfe.InfCFe.Ide.HEmi,
                 NumeroCupom = cfe.InfCFe.Ide.NCFe,
                 TipoAmbiente = (int)computerConfig.Environment,
                 Situacao = SituacoesCupomSAT.Ativo
@@ -206,15 +201,15 @@ namespace Fenbenix.SolviVel.SAT.Services
             CFe dfeCFe = this.acbrSat.NewCFe();
             dfeCFe.InfCFe.Ide.CNPJ = this.ObterCnpjDesenvolvedor(config);
             dfeCFe.InfCFe.Ide.SignAC = assinaturaAc;
-            dfeCFe.InfCFe.Ide.NumeroCaixa = (int)config.CashierNumber;
+            dfeCFe.InfCFe.Ide.NumeroCaixa = config.CashierNumber;
             dfeCFe.InfCFe.Emit.CNPJ = cnpjEmitente;
             dfeCFe.InfCFe.Emit.IE = ieFormatada;
             dfeCFe.InfCFe.Emit.IndRatISSQN = RatIssqn.Nao;
             // The order's CPF field may hold either a CPF or a CNPJ; if it is neither, no buyer
             // document is sent.
-            if (StringExtensions.IsCPF(dadosCupom.Pedido.CPF, false))
+            if (dadosCupom.Pedido.CPF.IsCPF(false))
                 dfeCFe.InfCFe.Dest.CPF = dadosCupom.Pedido.CPF.FormatNumberField(11);
-            else if (StringExtensions.IsCNPJ(dadosCupom.Pedido.CPF, false))
+            else if (dadosCupom.Pedido.CPF.IsCNPJ(false))
                 dfeCFe.InfCFe.Dest.CNPJ = dadosCupom.Pedido.CPF.FormatNumberField(14);
             if (dadosCupom.Pedido.NomeCliente.HasContent(2))
             {
@@ -250,11 +245,11 @@ namespace Fenbenix.SolviVel.SAT.Services
             int numeroItem = 0;
             // Only top-level items become receipt lines; add-ons and child items are left out here
             // and folded into their parent's notes.
-            List<ItemPedido> itens = pedido.Itens.Where<ItemPedido>((Func<ItemPedido, bool>)(p => p.CodigoAdicional == 0 && p.CodigoItemPai == 0)).ToList<ItemPedido>();
-            List<string> ncms = itens.Select<ItemPedido, string>((Func<ItemPedido, string>)(p => p.TributacaoProduto?.NCM)).ToList<string>();
+            List<ItemPedido> itens = pedido.Itens.Where(p => p.CodigoAdicional == 0 && p.CodigoItemPai == 0).ToList();
+            List<string> ncms = itens.Select(p => p.TributacaoProduto?.NCM).ToList();
             // Rates for all NCMs are loaded in one call; an item whose NCM has no rate gets a zero
             // tax estimate.
-            IEnumerable<AliquotaIBPT> aliquotas = this._ibptService.ListarAliquotas((IEnumerable<string>)ncms);
+            IEnumerable<AliquotaIBPT> aliquotas = this._ibptService.ListarAliquotas(ncms);
             foreach (ItemPedido item in itens)
             {
                 ++numeroItem;
@@ -266,15 +261,15 @@ namespace Fenbenix.SolviVel.SAT.Services
                 cfeDet.Prod.QCom = this.ObterQuantidade(item);
                 cfeDet.Prod.IndRegra = IndRegra.Arredondamento;
                 cfeDet.Prod.VUnCom = this.ObterValorUnitario(item);
-                cfeDet.Prod.VDesc = (Decimal)item.Desconto;
-                List<string> observacoes = item.Adicionais.Select<ItemPedido, string>((Func<ItemPedido, string>)(i => i.Nome)).ToList<string>();
+                cfeDet.Prod.VDesc = item.Desconto;
+                List<string> observacoes = item.Adicionais.Select(i => i.Nome).ToList();
                 // The item's own note comes before the add-on names, e.g. "no onion / bacon /
                 // cheese", cut to 500 characters.
                 if (item.Obs.HasContent())
                     observacoes.Insert(0, item.Obs);
-                string infAdicional = string.Join(" / ", (IEnumerable<string>)observacoes);
+                string infAdicional = string.Join(" / ", observacoes);
                 cfeDet.InfAdProd = infAdicional.FormatTextField(500);
-                AliquotaIBPT aliquota = aliquotas.FirstOrDefault<AliquotaIBPT>((Func<AliquotaIBPT, bool>)(p => p.Codigo == item.TributacaoProduto?.NCM));
+                AliquotaIBPT aliquota = aliquotas.FirstOrDefault(p => p.Codigo == item.TributacaoProduto?.NCM);
                 impostoTotal += this.PreencherDadosFiscais(cfeDet, config, item, aliquota);
             }
             return impostoTotal;
@@ -286,13 +281,13 @@ namespace Fenbenix.SolviVel.SAT.Services
             return valorUnitario >= 1M ? valorUnitario : valorUnitario * 100M;
         }
 
-        private decimal ObterQuantidade(ItemPedido item) => this.ObterValorUnitarioItem(item) >= 1M ? (Decimal)item.Qtde : (Decimal)item.Qtde / 100M;
+        private decimal ObterQuantidade(ItemPedido item) => this.ObterValorUnitarioItem(item) >= 1M ? item.Qtde : item.Qtde / 100M;
 
         /// <summary>
         /// Price per unit before discount: (total + discount) / quantity. A zero quantity throws
         /// DivideByZeroException.
         /// </summary>
-        private decimal ObterValorUnitarioItem(ItemPedido item) => (Decimal)(item.ValorTotal + item.Desconto) / (Decimal)item.Qtde;
+        private decimal ObterValorUnitarioItem(ItemPedido item) => (item.ValorTotal + item.Desconto) / item.Qtde;
 
         private decimal PreencherDadosFiscais(
           CFeDet det,
@@ -324,18 +319,18 @@ namespace Fenbenix.SolviVel.SAT.Services
                 else
                     det.Prod.CEST = tributacaoProduto.CEST.FormatNumberField(7);
             }
-            int oi = StringExtensions.ToInt32(tributacaoProduto.OrigemMercadoriaId ?? "");
-            decimal impostosEstimados = this.CalcularEstimadoImpostos(item, aliquota, oi);
+            int origemMercadoria = (tributacaoProduto.OrigemMercadoriaId ?? "").ToInt32();
+            decimal impostosEstimados = this.CalcularEstimadoImpostos(item, aliquota, origemMercadoria);
             det.Imposto.VItem12741 = impostosEstimados;
             // CSOSN 900 uses the group that carries a rate, fixed here at 18%; every other CSOSN
             // uses the 102 group with the code copied as is.
             if (tributacaoProduto.ICMSId == "900")
             {
-                det.Imposto.Imposto = (ICFeImposto)new ImpostoIcms()
+                det.Imposto.Imposto = new ImpostoIcms()
                 {
-                    Icms = (ICFeIcms)new ImpostoIcmsSn900()
+                    Icms = new ImpostoIcmsSn900()
                     {
-                        Orig = (OrigemMercadoria)oi,
+                        Orig = (OrigemMercadoria)origemMercadoria,
                         Csosn = "900",
                         PIcms = 18M
                     }
@@ -343,22 +338,18 @@ namespace Fenbenix.SolviVel.SAT.Services
             }
             else
             {
-                det.Imposto.Imposto = (ICFeImposto)new ImpostoIcms()
+                det.Imposto.Imposto = new ImpostoIcms()
                 {
-                    Icms = (ICFeIcms)new ImpostoIcmsSn102()
+                    Icms = new ImpostoIcmsSn102()
                     {
-                        Orig = (OrigemMercadoria)oi,
+                        Orig = (OrigemMercadoria)origemMercadoria,
                         Csosn = tributacaoProduto.ICMSId
                     }
                 };
             }
             // PIS and COFINS always use CST 49, whatever the product.
-            ImpostoPisSn impostoPisSn = new ImpostoPisSn();
-            impostoPisSn.Cst = "49";
-            det.Imposto.Pis.Pis = (ICFePis)impostoPisSn;
-            ImpostoCofinsSn impostoCofinsSn = new ImpostoCofinsSn();
-            impostoCofinsSn.Cst = "49";
-            det.Imposto.Cofins.Cofins = (ICFeCofins)impostoCofinsSn;
+            det.Imposto.Pis.Pis = new ImpostoPisSn { Cst = "49" };
+            det.Imposto.Cofins.Cofins = new ImpostoCofinsSn { Cst = "49" };
             return impostosEstimados;
         }
 
@@ -372,19 +363,18 @@ namespace Fenbenix.SolviVel.SAT.Services
             // Origins 0, 3, 4, 5 and 8 use the national federal rate; any other origin uses the
             // imported rate. Example: total 10.00, federal 4.2% and state 18% gives 0.42 + 1.80 =
             // 2.22.
-            decimal aliquotaFederal = new int[5] { 0, 3, 4, 5, 8 }.Contains<int>(origemMercadoria) ? aliquota.NacionalFederal : aliquota.ImportadoFederal;
-            decimal impostoFederal = (Decimal)item.ValorTotal * (aliquotaFederal / 100M);
-            return (Decimal)item.ValorTotal * (aliquota.Estadual / 100M) + impostoFederal;
+            decimal aliquotaFederal = new[] { 0, 3, 4, 5, 8 }.Contains(origemMercadoria) ? aliquota.NacionalFederal : aliquota.ImportadoFederal;
+            decimal impostoFederal = item.ValorTotal * (aliquotaFederal / 100M);
+            return item.ValorTotal * (aliquota.Estadual / 100M) + impostoFederal;
         }
 
         private void PreencherGrupoTotais(CFe cfe, DadosCupomSAT dadosCupom, decimal impostoEstimado)
         {
             PedidoCupomFiscal pedido = dadosCupom.Pedido;
-            Decimal desconto = (Decimal)pedido.Desconto;
             // Delivery and service fees minus the discount become one net figure: an addition if
             // positive, a discount if negative, nothing if zero. Fees of 5 and a discount of 8
             // give a discount of 3.
-            Decimal ajuste = (Decimal)(pedido.TaxaEntrega + pedido.TaxaServico) - desconto;
+            decimal ajuste = pedido.TaxaEntrega + pedido.TaxaServico - pedido.Desconto;
             if (ajuste > 0M)
                 cfe.InfCFe.Total.DescAcrEntr.VAcresSubtot = ajuste;
             else if (ajuste < 0M)
@@ -398,39 +388,34 @@ namespace Fenbenix.SolviVel.SAT.Services
             {
                 CFePgtoMp cfePgtoMp = cfe.InfCFe.Pagto.Pagamentos.AddNew();
                 cfePgtoMp.CMp = this.ConverterFormaPagamento(pagamento.Nome);
-                cfePgtoMp.VMp = (Decimal)pagamento.Valor;
+                cfePgtoMp.VMp = pagamento.Valor;
             }
         }
 
         private CodigoMP ConverterFormaPagamento(string nome)
         {
-            string dinheiro = "DINHEIRO";
-            string debito = "DEBITO";
-            string credito = "CREDITO";
-            string alimentacao = "ALIMENTA";
-            string refeicao = "REFEI";
-            string formaPagamento = StringExtensions.RemoveAccent(nome).ToUpper();
+            string formaPagamento = nome.RemoveAccent().ToUpper();
             // Cash must match exactly, while the other methods are matched by substring in this
             // order, so a name containing both DEBITO and CREDITO maps to debit.
-            if (formaPagamento == dinheiro)
+            if (formaPagamento == "DINHEIRO")
                 return CodigoMP.Dinheiro;
-            if (formaPagamento.Contains(debito))
+            if (formaPagamento.Contains("DEBITO"))
                 return CodigoMP.CartaoDebito;
-            if (formaPagamento.Contains(credito))
+            if (formaPagamento.Contains("CREDITO"))
                 return CodigoMP.CartaoCredito;
-            if (formaPagamento.Contains(alimentacao))
+            if (formaPagamento.Contains("ALIMENTA"))
                 return CodigoMP.ValeAlimentacao;
-            return formaPagamento.Contains(refeicao) ? CodigoMP.ValeRefeicao : CodigoMP.Outros;
+            return formaPagamento.Contains("REFEI") ? CodigoMP.ValeRefeicao : CodigoMP.Outros;
         }
 
         public Resultado<SatResposta> ConsultarStatusOperacional()
         {
             // Sets the command in progress, which picks the reply-size check and the error label,
             // and resets it once the reply has been checked.
-            this._comandoSATEmExecucao = SatService.ComandosSAT.ConsultaStatusOperacional;
+            this._comandoSATEmExecucao = ComandosSAT.ConsultaStatusOperacional;
             SatResposta satResposta = this.acbrSat.ConsultarStatusOperacional();
             Resultado<SatResposta> resultado = this.AvaliarRetornoSAT(satResposta);
-            this._comandoSATEmExecucao = SatService.ComandosSAT.Nenhum;
+            this._comandoSATEmExecucao = ComandosSAT.Nenhum;
             if (!resultado.Sucesso && string.IsNullOrWhiteSpace(resultado.MensagemFalha))
                 resultado.MensagemFalha = "Houve um erro na comunicação com o SAT";
             return resultado;
@@ -444,9 +429,9 @@ namespace Fenbenix.SolviVel.SAT.Services
             if (!resultadoValidacao.Sucesso && this._numeroSessaoSAT > 0)
             {
                 ConsultaSessaoResposta sessaoSat = this.acbrSat.ConsultarNumeroSessao(this._numeroSessaoSAT);
-                resultadoValidacao = this.ValidarSucessoComandoSAT((SatResposta)sessaoSat);
+                resultadoValidacao = this.ValidarSucessoComandoSAT(sessaoSat);
                 if (resultadoValidacao.Sucesso)
-                    satResposta = (SatResposta)sessaoSat;
+                    satResposta = sessaoSat;
             }
             if (!resultadoValidacao.Sucesso)
             {
@@ -455,23 +440,23 @@ namespace Fenbenix.SolviVel.SAT.Services
             }
             // Success means the return code ends in "000"; any other code is a device-reported
             // failure.
-            bool sucessoRetorno = ((object)satResposta.CodigoDeRetorno).ToString().EndsWith("000");
+            bool sucessoRetorno = satResposta.CodigoDeRetorno.ToString().EndsWith("000");
             Resultado<SatResposta> resultado = sucessoRetorno ? Resultado<SatResposta>.Ok(satResposta) : Resultado<SatResposta>.Falha("Falha no comando", TiposFalha.FalhaRetornadaPeloSAT, satResposta);
             // The error details are added even on success when an error code is present, so a
             // successful result can still carry text.
-            if ((Decimal)satResposta.CodigoDeErro > 0M || !resultado.Sucesso)
+            if (satResposta.CodigoDeErro > 0 || !resultado.Sucesso)
             {
                 string rotulo = "Alerta";
                 if (!resultado.Sucesso)
-                    rotulo = this._comandoSATEmExecucao == SatService.ComandosSAT.Venda || this._comandoSATEmExecucao == SatService.ComandosSAT.Cancelamento ? "Motivo" : "Erro";
-                resultado.MensagemFalha += string.Format("Código de retorno: {0}", (object)satResposta.CodigoDeRetorno);
-                resultado.MensagemFalha += string.Format("\r\n{0}: {1} - {2}", (object)rotulo, (object)satResposta.CodigoDeErro, (object)satResposta.MensagemRetorno);
+                    rotulo = this._comandoSATEmExecucao == ComandosSAT.Venda || this._comandoSATEmExecucao == ComandosSAT.Cancelamento ? "Motivo" : "Erro";
+                resultado.MensagemFalha += string.Format("Código de retorno: {0}", satResposta.CodigoDeRetorno);
+                resultado.MensagemFalha += string.Format("\r\n{0}: {1} - {2}", rotulo, satResposta.CodigoDeErro, satResposta.MensagemRetorno);
             }
-            if ((Decimal)satResposta.CodigoSEFAZ > 0M || !string.IsNullOrWhiteSpace(satResposta.MensagemSEFAZ))
+            if (satResposta.CodigoSEFAZ > 0 || !string.IsNullOrWhiteSpace(satResposta.MensagemSEFAZ))
             {
                 if (!string.IsNullOrWhiteSpace(resultado.MensagemFalha))
                     resultado.MensagemFalha += "\r\n\r\n";
-                resultado.MensagemFalha += string.Format("Mensagem retornada pela Sefaz: {0} - {1}", (object)satResposta.CodigoSEFAZ, (object)satResposta.MensagemSEFAZ);
+                resultado.MensagemFalha += string.Format("Mensagem retornada pela Sefaz: {0} - {1}", satResposta.CodigoSEFAZ, satResposta.MensagemSEFAZ);
             }
             if (!sucessoRetorno)
                 resultado.TipoFalha = TiposFalha.FalhaRetornadaPeloSAT;
@@ -483,12 +468,12 @@ namespace Fenbenix.SolviVel.SAT.Services
             int[] quantidadesEsperadas;
             switch (this._comandoSATEmExecucao)
             {
-                case SatService.ComandosSAT.Venda:
-                case SatService.ComandosSAT.Cancelamento:
-                    quantidadesEsperadas = new int[2] { 6, 12 };
+                case ComandosSAT.Venda:
+                case ComandosSAT.Cancelamento:
+                    quantidadesEsperadas = new[] { 6, 12 };
                     break;
-                case SatService.ComandosSAT.ConsultaSAT:
-                    quantidadesEsperadas = new int[1] { 5 };
+                case ComandosSAT.ConsultaSAT:
+                    quantidadesEsperadas = new[] { 5 };
                     break;
                 default:
                     quantidadesEsperadas = new int[0];
@@ -497,7 +482,7 @@ namespace Fenbenix.SolviVel.SAT.Services
             // A null reply or an unexpected field count is a communication error, and so is a
             // session mismatch when a session number is known. Venda and Cancelamento expect 6 or
             // 12 fields, ConsultaSAT expects 5, and other commands skip the count check.
-            return satResposta == null || satResposta.RetornoLst == null || (quantidadesEsperadas.Length != 0 && !((IEnumerable<int>)quantidadesEsperadas).Contains<int>(satResposta.RetornoLst.Count)) ? Resultado<SatResposta>.Falha("O retorno do SAT está fora do padrão especificado.", TiposFalha.ErroComunicacaoSAT, satResposta) : (this._numeroSessaoSAT <= 0 || this._numeroSessaoSAT == satResposta.NumeroSessao ? Resultado<SatResposta>.Ok(satResposta) : Resultado<SatResposta>.Falha("O retorno do SAT não corresponde ao número de sessão do comando enviado.", TiposFalha.ErroComunicacaoSAT, satResposta));
+            return satResposta == null || satResposta.RetornoLst == null || (quantidadesEsperadas.Length != 0 && !quantidadesEsperadas.Contains(satResposta.RetornoLst.Count)) ? Resultado<SatResposta>.Falha("O retorno do SAT está fora do padrão especificado.", TiposFalha.ErroComunicacaoSAT, satResposta) : (this._numeroSessaoSAT <= 0 || this._numeroSessaoSAT == satResposta.NumeroSessao ? Resultado<SatResposta>.Ok(satResposta) : Resultado<SatResposta>.Falha("O retorno do SAT não corresponde ao número de sessão do comando enviado.", TiposFalha.ErroComunicacaoSAT, satResposta));
         }
 
         private enum ComandosSAT
