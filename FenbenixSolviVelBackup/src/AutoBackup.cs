@@ -95,8 +95,8 @@ namespace Fenbenix.SolviVel.Backup
         /// </summary>
         private void OnShown(object sender, EventArgs e)
         {
-            string codEmpresa = _fileManager.GetOrganizationEmail();
-            Organization empresa = _organizationService.GetOrganization(codEmpresa);
+            string emailEmpresa = _fileManager.GetOrganizationEmail();
+            Organization empresa = _organizationService.GetOrganization(emailEmpresa);
 
             if (empresa != null)
             {
@@ -154,10 +154,7 @@ namespace Fenbenix.SolviVel.Backup
 
                 mb.ExportProgressChanged += (_, args) =>
                 {
-                    long exportPercent = args.CurrentRowIndexInAllTables;
-                    long exportTotal = args.TotalRowsInAllTables;
-
-                    int progressPercent = NumberExtensions.GetPercentualProgress(NumberExtensions.GetPercent(exportPercent, exportTotal));
+                    int progressPercent = NumberExtensions.GetPercentualProgress(NumberExtensions.GetPercent(args.CurrentRowIndexInAllTables, args.TotalRowsInAllTables));
 
                     _worker.ReportProgress(progressPercent, State.Backup);
                 };

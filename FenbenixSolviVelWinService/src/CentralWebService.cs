@@ -153,15 +153,5 @@ namespace Fenbenix.SolviVel.WinService
             }
             LogInfo("Fim do upload de resumo financeiro");
         }
-
-        private void LogError(Exception ex)
-        {
-            EventLog.WriteEntry("Erro na execução do serviço: " + ex.ToString(), EventLogEntryType.Error);
-        }
-
-        private void LogInfo(string message)
-        {
-            EventLog.WriteEntry(message, EventLogEntryType.Information);
-        }
     }
 }

@@ -68,7 +68,7 @@ namespace Fenbenix.SolviVel.WinService
             var response = _client.SendAsync(request).Result;
 
             if (response.IsSuccessStatusCode)
-                _logger.WriteEntry($"Sucesso ao enviar resumo", EventLogEntryType.Information);
+                _logger.WriteEntry("Sucesso ao enviar resumo", EventLogEntryType.Information);
             else
                 LogServiceError("Erro ao enviar resumo", response);
 

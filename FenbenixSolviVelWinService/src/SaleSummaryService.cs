@@ -32,8 +32,8 @@ namespace Fenbenix.SolviVel.WinService
         public bool SummarizeDaily()
         {
             var organizationId = GetOrganizationId();
-            var history = _organizationService.GetDaySaleSummary(organizationId);
-            return history.Any() && SendSummary(organizationId, history);
+            var daySummary = _organizationService.GetDaySaleSummary(organizationId);
+            return daySummary.Any() && SendSummary(organizationId, daySummary);
         }        
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace Fenbenix.SolviVel.SAT.Extensions
         /// <summary>
         /// Whitespace-only text counts as empty because length is measured after Trim.
         /// </summary>
-        public static bool HasContent(this string texto, int minLenght) => texto != null && texto.Trim().Length >= minLenght;
+        public static bool HasContent(this string text, int minLength) => text != null && text.Trim().Length >= minLength;
 
         /// <summary>
         /// Throws on null; FormatNumberField replaces null with an empty string before calling
